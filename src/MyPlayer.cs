@@ -86,9 +86,9 @@ public class MyPlayer : MonoBehaviour
         }
         if (audio.volume >= maxVol)
         {
-            if (myPlane == 1 )
+            if (myPlane == 0)
             {
-                // SmoothStep(1, 0.2, 0.2) is about 0.90, so crossing the maximum drops the volume
+                // SmoothStep(1, 0.2, 0.2) is about 0.92, so crossing the maximum drops the volume
                 // back to roughly 0.9.
                 engine.audio.volume = Mathf.SmoothStep(maxVol, minVol, minVol);
                 jet.audio.volume = 0f;
