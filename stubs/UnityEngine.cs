@@ -62,6 +62,8 @@ namespace UnityEngine
 
     public class Component : Object
     {
+        internal const BindingFlags anyMethod = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
         public GameObject gameObject;
 
         public Transform transform => gameObject.transform;
@@ -75,7 +77,7 @@ namespace UnityEngine
         // Calls a message method, public or not, as Unity does; false when there is none.
         internal bool Call(string method, object arg = null)
         {
-            var found = GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            var found = GetType().GetMethod(method, anyMethod);
             found?.Invoke(this, found.GetParameters().Length == 0 ? null : new[] { arg });
             return found != null;
         }
@@ -92,7 +94,7 @@ namespace UnityEngine
 
         public void StartCoroutine(string method)
         {
-            StartCoroutine((IEnumerator)GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(this, null));
+            StartCoroutine((IEnumerator)GetType().GetMethod(method, anyMethod).Invoke(this, null));
         }
 
         public void StartCoroutine(IEnumerator routine)
