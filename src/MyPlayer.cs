@@ -25,6 +25,7 @@ public class MyPlayer : MonoBehaviour
     public Texture2D heart;
 
     private SpriteRenderer spriteRender;
+    bool dead;
 
     void Start()
     {
@@ -145,6 +146,10 @@ public class MyPlayer : MonoBehaviour
 
     void Die()
     {
+        // The plane dies once; it stays off the screen and may be hit again while it waits.
+        if (dead)
+            return;
+        dead = true;
         Handheld.Vibrate();
         smash.Play();
         smokeTrail.SetActive(false);

@@ -7,16 +7,14 @@ public class Obstacle : MonoBehaviour
     public float range;
     public Vector2 velocity = new Vector2(-4.0f, 0);
     int negOne = -1;
-    /// <summary>
-    /// Read in a field initializer, which runs while the object is created instead of in Start.
-    /// </summary>
-    int myPlane = PlayerPrefs.GetInt("myPlane", 0);
+    int myPlane;
 
 
 
 
     void Start()
     {
+        myPlane = PlayerPrefs.GetInt("myPlane", 0);
         levelsScript = GameObject.FindGameObjectWithTag("GameController").GetComponent<Levels>();
         // Vertical spread is levelNumber plus myPlane, capped at 5 from level 5 onward. For
         // example, level 2 with plane 1 gives 3.

@@ -372,7 +372,8 @@ namespace UnityEngine
     {
         public static void Vibrate()
         {
-            // No device here.
+            // No device here: it says so.
+            Console.WriteLine("Handheld: vibrate");
         }
     }
 

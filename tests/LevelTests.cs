@@ -13,7 +13,7 @@ public class LevelTests : Game
         Assert.Equal(paused[1], paused[2]);
 
         var played = Play("click Keep Tapping to Fly", "wait 1.1", "show");
-        Assert.StartsWith("scene 1.2, time scale 1\n", played);
+        Assert.Contains("scene 1.2, time scale 1\n", played);
         Assert.DoesNotContain("Keep Tapping", played);
     }
 
@@ -32,6 +32,7 @@ public class LevelTests : Game
         Assert.Contains("plane at (0.00, 1.72)", tapped);
 
         var fallen = Play("wait 2", "show");
+        Assert.Single(Regex.Matches(fallen, "vibrate"));
         Assert.Contains("sprite prop hidden", fallen);
         Assert.Contains("smokeTrail inactive", fallen);
         Assert.Contains("explosion at", fallen);
@@ -53,12 +54,15 @@ public class LevelTests : Game
         Assert.Contains(jet, output);
     }
 
-    [Fact]
-    public void PastFullVolumeThePropEngineDropsBackAndTheJetStaysSilent()
+    [Theory]
+    [InlineData(0, "engine at (0.00, 0.00) audio 0.92 on", "jet at (0.00, 0.00) audio 0.00 off")]
+    [InlineData(1, "jet at (0.00, 0.00) audio 0.92 on", "engine at (0.00, 0.00) audio 0.00 off")]
+    public void PastFullVolumeThePlanesOwnSoundDropsBackAndTheOtherStaysSilent(int plane, string used, string unused)
     {
+        PlayerPrefs.SetInt("myPlane", plane);
         var output = Play("scene 1.1", "key Space", "key Space", "key Space", "key Space", "show");
-        Assert.Contains("engine at (0.00, 0.00) audio 0.92 on", output);
-        Assert.Contains("jet at (0.00, 0.00) audio 0.00 off", output);
+        Assert.Contains(used, output);
+        Assert.Contains(unused, output);
     }
 
     [Theory]
