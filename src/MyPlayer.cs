@@ -101,8 +101,8 @@ public class MyPlayer : MonoBehaviour
             }
         }
         // Leaving the screen from the top or bottom counts as a crash.
-        Vector2 cWordSpace = (Vector2)Camera.main.WorldToScreenPoint(transform.position);
-        if (cWordSpace.y > Screen.height || cWordSpace.y < 0)
+        Vector2 screenPoint = Camera.main.WorldToScreenPoint(transform.position);
+        if (screenPoint.y > Screen.height || screenPoint.y < 0)
             Die();
 
     }
@@ -153,7 +153,7 @@ public class MyPlayer : MonoBehaviour
         Handheld.Vibrate();
         smash.Play();
         smokeTrail.SetActive(false);
-        renderer.enabled = false; ;
+        renderer.enabled = false;
         fire.SetActive(true);
         explosion.SetActive(true);
         StartCoroutine(StartOver());
