@@ -6,7 +6,6 @@ public class Obstacle : MonoBehaviour
     Levels levelsScript;
     public float range;
     public Vector2 velocity = new Vector2(-4.0f, 0);
-    int negOne = -1;
     int myPlane;
 
 
@@ -28,10 +27,10 @@ public class Obstacle : MonoBehaviour
         }
         // Leftward speed is levelNumber plus myPlane. From level 6 it is reduced by 2, so level 6
         // with plane 0 moves at -4.
-        velocity = new Vector2(levelsScript.levelNumber * negOne - myPlane, 0);
+        velocity = new Vector2(-levelsScript.levelNumber - myPlane, 0);
         if (levelsScript.levelNumber >= 6)
         {
-            velocity = new Vector2(levelsScript.levelNumber * negOne + 2 - myPlane, 0);
+            velocity = new Vector2(-levelsScript.levelNumber + 2 - myPlane, 0);
         }
         rigidbody2D.velocity = velocity;
         // Objects only move down from where they were placed, by a random amount in [0, range].
