@@ -10,20 +10,15 @@ public class Levels : MonoBehaviour
     public int arenaNumber;
     public int levelNumber;
 
-    string arenanumber;
-    string levelnumber;
-
     public Score theScore;
 
     void Start()
     {
-        arenanumber = arenaNumber.ToString();
-        levelnumber = levelNumber.ToString();
         theScore = GetComponent<Score>();
         // Skipped when no analytics instance exists in the scene.
         if (GoogleAnalytics.instance)
         {
-            GoogleAnalytics.instance.LogScreen(arenanumber + ":" + levelnumber);
+            GoogleAnalytics.instance.LogScreen(arenaNumber + ":" + levelNumber);
         }
     }
 }
