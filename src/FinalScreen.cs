@@ -62,8 +62,7 @@ public class FinalScreen : MonoBehaviour
                 });
         }
 
-        int 
-                intScore = (int)sessionScore;
+        int intScore = (int)sessionScore;
 
         Social.ReportScore(intScore, GPGSIds.leaderboard_line_high_score, (bool success) =>
         {

@@ -42,7 +42,7 @@ public class Tutorial : MonoBehaviour
             }
         }
         if (count_down)
-            count -= 1.0f * Time.deltaTime;
+            count -= Time.deltaTime;
 
         if (count <= 5.0f)
             uiText.text = "Okay, let's go fly!";
